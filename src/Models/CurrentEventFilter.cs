@@ -30,8 +30,7 @@ namespace Calrilio.Membership.Models
 
         /// <summary>
         /// Only the date range and event-type flags are cleared; country, region, miles, zip code,
-        /// exam index and local chapter keep their previous values, and IsWorkshop is left as it
-        /// was.
+        /// exam index and local chapter keep their previous values.
         /// </summary>
         public static void Reset()
         {
@@ -43,6 +42,7 @@ namespace Calrilio.Membership.Models
             IsExamPrep = false;
             IsExam = false;
             IsWebinar = false;
+            IsWorkshop = false;
             IsMeeting = false;
             IsLocalChapter = false;
             IsConference = false;

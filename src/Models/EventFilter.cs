@@ -50,9 +50,10 @@ namespace Calrilio.Membership.Models
             SelectedRegion = string.Empty;
             SelectedCountry = string.Empty;
             IsEventSelected = false;
-            // IsTitleSelected, EnteredTitle, IsLocationSelected and IsLocalChapter are not cleared
-            // here, so they survive a reset.
+            // IsTitleSelected, EnteredTitle and IsLocationSelected are not cleared here, so they
+            // survive a reset.
             IsCustomerLocalChapter = false;
+            IsLocalChapter = false;
             IsSeminar = false;
             IsExamPrep = false;
             IsExam = false;
