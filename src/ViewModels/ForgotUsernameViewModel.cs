@@ -1,5 +1,4 @@
 using Calrilio.Membership.Services.Interfaces;
-using Calrilio.Membership.Services.Responses;
 using Calrilio.Membership.ViewModels.Base;
 using Calrilio.Membership.Views;
 using System;

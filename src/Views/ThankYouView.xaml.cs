@@ -1,6 +1,7 @@
 using Calrilio.Membership.ViewModels;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace Calrilio.Membership.Views

@@ -1,0 +1,6 @@
+namespace Calrilio.Membership.Models
+{
+    public class CEUTracker
+    {
+    }
+}
