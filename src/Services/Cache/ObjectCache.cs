@@ -12,7 +12,7 @@ namespace Calrilio.Membership.Services.Cache
     /// </summary>
     public class ObjectCache
     {
-        private static string Folder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Calrilio.Membership", "cache");
+        private static string Folder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Calrilio.Membership", "cache");
 
         public async Task InsertObject<T>(string key, T value)
         {
