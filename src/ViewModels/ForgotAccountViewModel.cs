@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.Linq;
 using System.Net.Mail;
@@ -84,7 +85,7 @@ namespace Calrilio.Membership.ViewModels
         /// <summary>
         /// A field left empty is valid unless it is required; a filled one must pass isValid.
         /// </summary>
-        private bool ValidateField(ValidatableObject<string> field, bool isRequired, string requiredError, System.Func<string, bool> isValid, string invalidError)
+        private bool ValidateField(ValidatableObject<string> field, bool isRequired, string requiredError, Func<string, bool> isValid, string invalidError)
         {
             field.Clear();
             if (string.IsNullOrEmpty(field.Value))
@@ -107,7 +108,7 @@ namespace Calrilio.Membership.ViewModels
             {
                 return new MailAddress(value).Address == value && value.Split('@').Last().Contains(".");
             }
-            catch (System.FormatException)
+            catch (FormatException)
             {
                 return false;
             }
