@@ -75,8 +75,8 @@ namespace Calrilio.Membership.Models
             {
                 return "";
             }
-            // The value is appended as is, with no URL encoding.
-            return $"{parameter}{value}";
+            // The value is URL-encoded, so a space, '&', '+' or '=' in a place name stays in it.
+            return $"{parameter}{Uri.EscapeDataString(value)}";
         }
     }
 }

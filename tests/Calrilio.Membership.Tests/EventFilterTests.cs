@@ -38,7 +38,7 @@ namespace Calrilio.Membership.Tests
         public void CurrentEventFilterResetClearsEveryFlagAndItsRequestCarriesTheOtherValues()
         {
             SetFlags(typeof(CurrentEventFilter), true);
-            CurrentEventFilter.CountryName = "US";
+            CurrentEventFilter.CountryName = "Trinidad & Tobago";
             CurrentEventFilter.RegionName = " ";
             CurrentEventFilter.ZipCode = "84101";
             CurrentEventFilter.Miles = null;
@@ -49,7 +49,7 @@ namespace Calrilio.Membership.Tests
 
             CurrentEventFilter.FromDate = new DateTime(2026, 3, 5, 14, 30, 0);
             CurrentEventFilter.ToDate = new DateTime(2027, 12, 25);
-            Assert.Equal("&startDate=3/5/2026&endDate=12/25/2027&country=US&zipCode=84101&localChapters=Salt Lake City",
+            Assert.Equal("&startDate=3/5/2026&endDate=12/25/2027&country=Trinidad%20%26%20Tobago&zipCode=84101&localChapters=Salt%20Lake%20City",
                 CurrentEventFilter.CreateRequest().ToQueryString());
         }
     }
