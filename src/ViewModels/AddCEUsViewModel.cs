@@ -41,8 +41,7 @@ namespace Calrilio.Membership.ViewModels
             try
             {
                 // Without a connection the command does nothing and shows no message.
-                bool isInternetConnected = IsInternetConnected();
-                if (isInternetConnected == true)
+                if (IsInternetConnected())
                 {
                     // The camera permission is checked first, and the system prompt is shown only
                     // when the permission is not yet granted.
@@ -89,8 +88,7 @@ namespace Calrilio.Membership.ViewModels
                 return new Command(async (arg) =>
                 {
                     
-                    bool isInternetConnected = IsInternetConnected(); 
-                    if (isInternetConnected == true)
+                    if (IsInternetConnected())
                     {
                         // The member profile is refreshed before the web form opens.
                         await GetMemberProfile();
