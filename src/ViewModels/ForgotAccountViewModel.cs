@@ -116,9 +116,9 @@ namespace Calrilio.Membership.ViewModels
 
         protected virtual bool Validate()
         {
-            bool u = ValidateUsername(false);
-            bool i = ValidateMemberId(false);
-            bool e = ValidateEmail(false);
+            bool isUsernameValid = ValidateUsername(false);
+            bool isMemberIdValid = ValidateMemberId(false);
+            bool isEmailValid = ValidateEmail(false);
 
             if (!ValidateIsOnlyOne())
             {
@@ -126,7 +126,7 @@ namespace Calrilio.Membership.ViewModels
                 Username.Errors.Add("You must enter either a username, a member id or an email address.");
                 return false;
             }
-            if (u && i && e)
+            if (isUsernameValid && isMemberIdValid && isEmailValid)
             {
                 ClearErrors();
                 return true;

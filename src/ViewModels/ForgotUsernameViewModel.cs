@@ -54,11 +54,11 @@ namespace Calrilio.Membership.ViewModels
 
         protected override bool Validate()
         {
-            bool b = false;
+            bool isValid = false;
             // Both field checks run before the count so that each field gets its own validation
             // pass.
-            bool i = ValidateMemberId(false);
-            bool e = ValidateEmail(false);
+            bool isMemberIdValid = ValidateMemberId(false);
+            bool isEmailValid = ValidateEmail(false);
 
             //Only one or the other can be entered!
             if (!ValidateIsOnlyOne())
@@ -71,13 +71,13 @@ namespace Calrilio.Membership.ViewModels
             else
             {
                 // Succeeds only when exactly one field is filled and both field checks pass.
-                if (i && e)
+                if (isMemberIdValid && isEmailValid)
                 {
                     ClearErrors();
-                    b = true;
+                    isValid = true;
                 }
             }
-            return b;
+            return isValid;
         }
 
         protected override bool ValidateIsOnlyOne()
