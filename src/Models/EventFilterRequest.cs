@@ -48,7 +48,7 @@ namespace Calrilio.Membership.Models
             var appendDate = string.Empty;
             if (date != null)
             {
-                appendDate = $"{parameter}{((DateTime)date).Month}/{((DateTime)date).Day}/{((DateTime)date).Year}";
+                appendDate = $"{parameter}{date.Value.Month}/{date.Value.Day}/{date.Value.Year}";
             }
             return appendDate;
         }
